@@ -55,20 +55,20 @@ namespace CPUSimulation
             else if (retVal.Length == 4)
             {
                 return new DWord(
-                    new Word(System.Linq.Enumerable.Take(retVal, 2).ToArray()),
-                    new Word(System.Linq.Enumerable.Take(retVal.Skip(2), 2).ToArray())
+                    new Word(retVal.Take(2).ToArray()),
+                    new Word(retVal.Skip(2).Take(2).ToArray())
                     ).ToString();
             }
             else if (retVal.Length == 8)
             {
                 return new QWord(
                     new DWord(
-                        new Word(System.Linq.Enumerable.Take(retVal, 2).ToArray()),
-                        new Word(System.Linq.Enumerable.Take(retVal.Skip(2), 2).ToArray())
+                        new Word(retVal.Take(2).ToArray()),
+                        new Word(retVal.Skip(2).Take(2).ToArray())
                     ),
                     new DWord(
-                        new Word(System.Linq.Enumerable.Take(retVal.Skip(4), 2).ToArray()),
-                        new Word(System.Linq.Enumerable.Take(retVal.Skip(6), 2).ToArray())
+                        new Word(retVal.Skip(4).Take(2).ToArray()),
+                        new Word(retVal.Skip(6).Take(2).ToArray())
                     )
                 ).ToString();
             }
