@@ -53,7 +53,7 @@ namespace CPUSimulation
                 short location = (short)(programCounter + i);
                 string stringData = Utils.BinaryStringToHexString(_memoryController.Read(location));
                 Console.WriteLine("Data read from address " +
-                                  Utils.BinaryStringToHexString(new Address((short)(location)).ToString()) +
+                                  Utils.BinaryStringToHexString(new Address(location).ToString()) +
                                   ": " + stringData);
             }
         }

@@ -39,8 +39,7 @@ namespace CPUSimulation
             {
                 // Takes the low four bits of i as the key, for example 5 becomes "00000101" and
                 // then "0101", which gives keys "0000" to "1111".
-                var tempBitString = Convert.ToString((byte) i, 2).PadLeft(8, '0').Substring(4,4);
-                _registers.Add(tempBitString, zero);
+                _registers.Add(Convert.ToString((byte) i, 2).PadLeft(8, '0').Substring(4,4), zero);
             }
             
         }

@@ -47,8 +47,7 @@ namespace CPUSimulation
         public static string Int16ToBinaryString(Int16 value)
         {
             // The mask keeps negative values at 16 digits, for example -1 becomes sixteen 1s.
-            string binaryString = Convert.ToString(value & 0xFFFF, 2).PadLeft(16, '0');
-            return binaryString;
+            return Convert.ToString(value & 0xFFFF, 2).PadLeft(16, '0');
         }
 
         public static string BinaryStringToHexString(string binaryString)
