@@ -77,21 +77,21 @@ namespace CPUSimulation
                 // for 4, 8 for 8.
                 if (numberOfMemoryBanks == 2)
                 {
-                    Word stringData = Utils.GenerateRandomWord(numberOfMemoryBanks);
-                    _memoryController.Write(new Address((short)(i)).ToString(), stringData.ToString());
+                    Word randomData = Utils.GenerateRandomWord(numberOfMemoryBanks);
+                    _memoryController.Write(new Address((short)(i)).ToString(), randomData.ToString());
                 }
                 else if (numberOfMemoryBanks == 4)
                 {
-                    DWord stringData = new DWord(Utils.GenerateRandomWord(2), Utils.GenerateRandomWord(2));
-                    _memoryController.Write(new Address((short)(i)).ToString(), stringData.ToString());
+                    DWord randomData = new DWord(Utils.GenerateRandomWord(2), Utils.GenerateRandomWord(2));
+                    _memoryController.Write(new Address((short)(i)).ToString(), randomData.ToString());
                 }
                 else if (numberOfMemoryBanks == 8)
                 {
-                    QWord stringData = new QWord(
+                    QWord randomData = new QWord(
                         new DWord(Utils.GenerateRandomWord(2), Utils.GenerateRandomWord(2)),
                         new DWord(Utils.GenerateRandomWord(2), Utils.GenerateRandomWord(2))
                     );
-                    _memoryController.Write(new Address((short)(i)).ToString(), stringData.ToString());
+                    _memoryController.Write(new Address((short)(i)).ToString(), randomData.ToString());
                 }
                 else
                 {
